@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class ObjectColor : MonoBehaviour
+{
+
+	void OnSetColor (Color color)
+	{
+		// Copying sharedMaterial first keeps the change off every other renderer sharing that
+		// asset.
+		Material mat = new Material (GetComponent<Renderer>().sharedMaterial);
+		mat.color = color;
+		GetComponent<Renderer>().material = mat;
+	}
+
+	void OnGetColor (ColorPicker picker)
+	{
+		// Reports this renderer's own material colour back to the picker.
+		picker.NotifyColor (GetComponent<Renderer> ().material.color);
+	}
+}
