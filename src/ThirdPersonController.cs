@@ -4,6 +4,8 @@
 /// </summary>
 using UnityEngine;
 
+public delegate void JumpDelegate ();
+
 public class ThirdPersonController : MonoBehaviour {
  
 	/// <summary>

@@ -44,6 +44,7 @@ public class preHealth : MonoBehaviour {
 	void TaskDone(){
 		Anim.SetBool ("IsDead", true);
 		HealthBarOfPreyAnimals.gameObject.SetActive (false);
+		ReachedHome.HomeEntringCheck = true;
 		// The 3 second delay leaves time for the death animation.
 		Destroy (Animalis, 3f);
 	}
