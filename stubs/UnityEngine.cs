@@ -193,7 +193,7 @@ namespace UnityEngine
 			foreach (var b in g.components.OfType<Behaviour>().ToArray())
 			{
 				if (!b.awoken && g.activeInHierarchy) { b.awoken = true; Call(b, "Awake"); }
-				bool live = b.enabled && g.activeInHierarchy && b.awoken && !b.destroyed;
+				bool live = b.enabled && g.activeInHierarchy;
 				if (live != b.live) { b.live = live; Call(b, live ? "OnEnable" : "OnDisable"); }
 			}
 			foreach (var child in g.transform.children.ToArray()) Sync(child.gameObject);
