@@ -60,7 +60,7 @@ namespace UnityEngine
 		public const float Gravity = 9.81f;
 		internal static readonly HashSet<(BoxCollider, BoxCollider)> Touching = new HashSet<(BoxCollider, BoxCollider)>();
 
-		static IEnumerable<BoxCollider> Colliders()
+		static BoxCollider[] Colliders()
 		{
 			return Engine.Objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<BoxCollider>()).Where(c => c.enabled).ToArray();
 		}
@@ -106,14 +106,14 @@ namespace UnityEngine
 					body.velocity.y = Math.Max(0f, body.velocity.y);
 				}
 			}
-			var colliders = Colliders().ToArray();
+			var colliders = Colliders();
+			var bodies = colliders.Select(c => c.attachedRigidbody).ToArray();
 			var touching = new HashSet<(BoxCollider, BoxCollider)>();
 			for (int i = 0; i < colliders.Length; i++)
 				for (int j = i + 1; j < colliders.Length; j++)
 				{
 					BoxCollider a = colliders[i], b = colliders[j];
-					Rigidbody bodyA = a.attachedRigidbody, bodyB = b.attachedRigidbody;
-					if ((bodyA == null && bodyB == null) || bodyA == bodyB || !a.Overlaps(b)) continue;
+					if ((bodies[i] == null && bodies[j] == null) || bodies[i] == bodies[j] || !a.Overlaps(b)) continue;
 					if (a.isTrigger || b.isTrigger)
 					{
 						string message = Touching.Contains((a, b)) ? "OnTriggerStay" : "OnTriggerEnter";
