@@ -118,27 +118,22 @@ namespace UnityEngine
 					{
 						string message = Touching.Contains((a, b)) ? "OnTriggerStay" : "OnTriggerEnter";
 						touching.Add((a, b));
-						Send(a, message, b);
-						Send(b, message, a);
+						a.gameObject.SendMessage(message, b);
+						b.gameObject.SendMessage(message, a);
 					}
 					else
 					{
-						Send(a, "OnCollisionStay", new Collision { gameObject = b.gameObject });
-						Send(b, "OnCollisionStay", new Collision { gameObject = a.gameObject });
+						a.gameObject.SendMessage("OnCollisionStay", new Collision { gameObject = b.gameObject });
+						b.gameObject.SendMessage("OnCollisionStay", new Collision { gameObject = a.gameObject });
 					}
 				}
 			foreach (var (a, b) in Touching.Where(p => !touching.Contains(p)))
 			{
-				Send(a, "OnTriggerExit", b);
-				Send(b, "OnTriggerExit", a);
+				a.gameObject.SendMessage("OnTriggerExit", b);
+				b.gameObject.SendMessage("OnTriggerExit", a);
 			}
 			Touching.Clear();
 			Touching.UnionWith(touching);
-		}
-
-		static void Send(Collider to, string message, object arg)
-		{
-			foreach (var b in to.gameObject.components.OfType<Behaviour>().ToArray()) Engine.Call(b, message, arg);
 		}
 	}
 }
