@@ -2,12 +2,13 @@ using UnityEngine;
 
 public class ObjectColor : MonoBehaviour
 {
+	Material mat;
 
 	void OnSetColor (Color color)
 	{
 		// Copying sharedMaterial first keeps the change off every other renderer sharing that
-		// asset.
-		Material mat = new Material (GetComponent<Renderer>().sharedMaterial);
+		// asset. The copy is made once and reused by later picks.
+		if (mat == null) mat = new Material (GetComponent<Renderer>().sharedMaterial);
 		mat.color = color;
 		GetComponent<Renderer>().material = mat;
 	}

@@ -10,9 +10,10 @@ public class ThisLevHandlingScript : MonoBehaviour {
 	}
 	void CheckStatus(){
 		
-		// Checked every 2 seconds, so GameDone can be queued again on each check while the object
-		// stays empty.
+		// Checked every 2 seconds until the object is empty; then the check stops and GameDone is
+		// queued once.
 		if (gameObject.transform.childCount==0) {
+			CancelInvoke ("CheckStatus");
 			Invoke ("GameDone", 2f);
 		}
 	}

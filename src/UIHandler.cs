@@ -99,6 +99,7 @@ public class UIHandler : MonoBehaviour {
 	public void HomeButtonPressed(){
 		
 		// LoadScene completes at the end of the frame, so the advert call after it still runs.
+		Time.timeScale = 1f;
 		SceneManager.LoadScene ("LevelSelection");
 		AdInitializer.ShowBackToMainMenuScreenAdd();
 
@@ -106,6 +107,7 @@ public class UIHandler : MonoBehaviour {
 	}
 	public void HomeButtonPressedInFreeMode(){
 		
+		Time.timeScale = 1f;
 		SceneManager.LoadScene ("ModeSelection");
 		AdInitializer.ShowBackToMainMenuScreenAdd();
 

@@ -55,9 +55,10 @@ public class WanderingCharacterController : MonoBehaviour {
 
 	void OnTriggerExit(Collider other){
 		Debug.Log ("Its TriggerExit");
-		// Runs for any collider leaving, not only the player.
-		AutoAnimateNPCScript.IsPreyInDanger = false;
-		AutoAnimateNPCScript.RunningOffPreAnimController();
+		if (other.gameObject.tag == "Player") {
+			AutoAnimateNPCScript.IsPreyInDanger = false;
+			AutoAnimateNPCScript.RunningOffPreAnimController();
+		}
 	}
 
 	void Again(){

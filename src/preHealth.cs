@@ -21,13 +21,14 @@ public class preHealth : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// A bar value below 2 counts as dead. This check repeats every frame while the value stays
-		// there.
+		// A bar value below 2 counts as dead. The check then turns itself off, so TaskDone is queued
+		// once.
 		if (HealthBarOfPreyAnimals.value < 2) {
 			 
 			AudioControllerScript.enabled = true;
 			Debug.Log ("Game Complete");
 			Invoke ("TaskDone", 0.1f);
+			enabled = false;
 		}
 	}
 

@@ -38,8 +38,9 @@ public class preyAnimalScript : MonoBehaviour {
 		if (other.gameObject.tag == "Player") {
 			AutoAnimateNPCScript.IsPreyInDanger = true;
 			navigateToTargetScript.RunYouAreInDangerPosition();
-			// Repeats every 0.8 s. This class never calls CancelInvoke, so each player entry adds
-			// another repeat. Exits only silence them by clearing IsPreyInDanger.
+			// Repeats every 0.8 s. Each player entry replaces the earlier repeat. Exits silence it by
+			// clearing IsPreyInDanger.
+			CancelInvoke ("Again");
 			InvokeRepeating ("Again", 0.1f, 0.8f);
 		}
 	}

@@ -336,7 +336,7 @@ public class JobTests : GameTest
 		Assert.Equal(loaded, Engine.SceneName);
 		Assert.NotSame(oldCanvas, Find("Canvas"));
 		Assert.Single(AdNetworks.Shown);
-		if (button.StartsWith("Restart")) Assert.Equal(1f, Time.timeScale);
+		Assert.Equal(1f, Time.timeScale);
 	}
 
 	[Fact]
