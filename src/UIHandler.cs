@@ -98,8 +98,8 @@ public class UIHandler : MonoBehaviour {
 	}
 	public void HomeButtonPressed(){
 		
-		// LoadScene completes at the end of the frame, so the advert call after it still runs.
 		Time.timeScale = 1f;
+		// LoadScene completes at the end of the frame, so the advert call after it still runs.
 		SceneManager.LoadScene ("LevelSelection");
 		AdInitializer.ShowBackToMainMenuScreenAdd();
 
