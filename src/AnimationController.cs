@@ -67,13 +67,13 @@ public class AnimationController : MonoBehaviour {
 	/// A value of 1 sets walking speed (0.8) and 0 sets normal speed (2); any other value leaves
 	/// speed unchanged.
 	/// </summary>
-	public void WalkButtonPressed(int a)
+	public void WalkButtonPressed(int walkMode)
     {
-        if (a == 1)
+        if (walkMode == 1)
         {
             controller.speed = .8f;
         }
-        else if (a == 0)
+        else if (walkMode == 0)
         {
             controller.speed = 2f;
         }
@@ -82,12 +82,12 @@ public class AnimationController : MonoBehaviour {
 	public void StartAttack()
 	{
 		// Random.Range(1, 1) yields 1, so StopAttack is scheduled 1.5 s after every call.
-		int num = Random.Range(1, 1);
-		target.SetInteger("attack", num);
+		int attackNumber = Random.Range(1, 1);
+		target.SetInteger("attack", attackNumber);
 
-		Debug.Log("Random Attack Number is " + num);
+		Debug.Log("Random Attack Number is " + attackNumber);
 
-		if (num == 1)
+		if (attackNumber == 1)
 		{
 			Invoke("StopAttack", 1.5f);
 		}
