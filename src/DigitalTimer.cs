@@ -42,8 +42,7 @@ public class DigitalTimer : MonoBehaviour {
         // Hours and minutes of this span are shown, so a CurrentTime of 3600 displays "01:00" and
         // reaches zero after 60 real seconds.
         TimeSpan TS = TimeSpan.FromSeconds(CurrentTime);
-        string TimerString = string.Format("{0:D2}:{1:D2}", TS.Hours, TS.Minutes);
-        return TimerString;
+        return string.Format("{0:D2}:{1:D2}", TS.Hours, TS.Minutes);
     }
     public void StartTimer(float startTime)
     {
